@@ -1,0 +1,68 @@
+using Boo.Lang;
+using UnityEngine;
+
+[System.Serializable]
+public class TurretScript : MonoBehaviour
+{
+	public Rigidbody bullet;
+
+	public AudioClip bulletSound;
+
+	public Quaternion cannonBulletRotation;
+
+	public Transform tankCannonParticle;
+
+	private float nextFireTime;
+
+	public int fireRate;
+
+	public GUIStyle rocketFont;
+
+	public TurretScript()
+	{
+		fireRate = 2;
+	}
+
+	public virtual void OnGUI()
+	{
+		if (GUI.Button(new Rect((float)(Screen.width - 180), (float)(Screen.height / 2 + 240), (float)60, (float)60), "Rocket"))
+		{
+			// When the schedule is more than fireRate seconds behind, it restarts just before now,
+			// so a press fires once rather than in a catch-up burst.
+			if (!(Time.time - (float)fireRate <= nextFireTime))
+			{
+				nextFireTime = Time.time - Time.deltaTime;
+			}
+			// With fireRate 2, time 10 and nextFireTime 9, one shot fires and the next is due at
+			// 11. Pressing again before 11 fires nothing.
+			while (nextFireTime < Time.time)
+			{
+				FireRocket();
+				audio.clip = bulletSound;
+				audio.Play();
+				nextFireTime += (float)fireRate;
+			}
+		}
+		GUI.Label(new Rect((float)(Screen.width - 300), (float)(Screen.height / 11), (float)200, (float)100), Boo.Lang.Runtime.RuntimeServices.op_Addition("Rocket :", GameControllerScript.cannonRocket.ToString()), rocketFont);
+	}
+
+	public virtual void FireRocket()
+	{
+		// A zero count spends and spawns nothing.
+		if (GameControllerScript.cannonRocket != 0)
+		{
+			GameControllerScript.cannonRocket--;
+			Rigidbody rigidbody = (Rigidbody)Instantiate(bullet, GameObject.Find("TurrePosition").transform.position, cannonBulletRotation);
+			rigidbody.rigidbody.AddForce(transform.right * -15000);
+			Destroy(rigidbody.gameObject, 0.5f);
+			Vector3 position = GameObject.Find("TurretParticlePos").transform.position;
+			Quaternion rotation = GameObject.Find("TurretParticlePos").transform.rotation;
+			Transform particle = (Transform)Instantiate(tankCannonParticle, position, rotation);
+			Destroy(particle.gameObject, 0.2f);
+		}
+	}
+
+	public new virtual void Main()
+	{
+	}
+}

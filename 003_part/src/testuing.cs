@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public partial class testuing : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// obj1 must already reference an object carrying BaiduAdsScript before Start runs.
+		obj1 = obj1.GetComponent<BaiduAdsScript>();
+		Invoke("awe",2f);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void  awe (){
+		obj1.OnShowBannerButtonClick();
+	}
+}

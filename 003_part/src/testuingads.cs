@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public partial class testuingads : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// Needs an active object named ads; Find returns null otherwise.
+		obj1 = GameObject.Find("ads").GetComponent<BaiduAdsScript>();
+		// Invoke finds awe by name; renaming it breaks silently.
+		Invoke("awe", 0.2f  );
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void  awe (){
+		obj1.OnHideBannerButtonClick();
+	}
+
+	void 	ApplyDamage (){ 
+	print("4444444");
+		print("Appplllllllllllllllll");
+	} 
+
+
+	void ApplyDamagetwo()
+	{
+
+
+		print("3333");
+		obj1.OnPlaqueButtonClick();
+		print( "2222");
+
+	}
+
+
+} 
