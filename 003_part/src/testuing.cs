@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class testuing : MonoBehaviour {
 
+	public BaiduAdsScript obj1;
 	// Use this for initialization
 	void Start () {
 		// obj1 must already reference an object carrying BaiduAdsScript before Start runs.

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public partial class testuingads : MonoBehaviour {
 
+	public BaiduAdsScript obj1;
 	// Use this for initialization
 	void Start () {
 		// Needs an active object named ads; Find returns null otherwise.
