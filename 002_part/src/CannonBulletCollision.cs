@@ -247,7 +247,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 		PlayExplosionSound();
 		
 		Vector3 rope_pos = new Vector3(-47.34832f, 0.2306252f, 35.65545f);
-		Quaternion angle3 = normalCannon2.transform.rotation;
+		Quaternion angle3 = normalCannon3.transform.rotation;
 		Destroy(other.gameObject);
 		
 		
@@ -269,7 +269,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 		
 		// Only z follows the live cannon. With the cannon at z = 40, the wreck spawns at z = 33.
 		Vector3 rope_pos = new Vector3(-58.42314f, 0.2361928f, normalCannon4.transform.position.z-7);
-		Quaternion angle4 = normalCannon2.transform.rotation;
+		Quaternion angle4 = normalCannon4.transform.rotation;
 		Destroy(other.gameObject);
 		
 		
@@ -293,6 +293,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 		// shell.
 		if(rocketLanucherCollisionCount==3)
 		{
+			rocketLanucherCollisionCount=0;
 			GameControllerScript.isRocketLanucherDestroyed=true;
 			PlayExplosionSound();
 		  // Offset from the intact launcher. If it sits at (-40, 1, 10), the wreck and explosion
@@ -528,6 +529,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 		oilTankerDestroyCount2++;
 		if(oilTankerDestroyCount2==1)
 		{
+			oilTankerDestroyCount2=0;
 			GameControllerScript.oilTankerDestroyedCount++;
 			Vector3  OT1 =new Vector3(31.61447f, -2.003779f, 66.17589f) ;
 			PlayExplosionSound();
