@@ -80,7 +80,10 @@ namespace UnityEngine
 			{
 				Vector3 f = this * new Vector3(0, 0, 1), r = this * new Vector3(1, 0, 0), u = this * new Vector3(0, 1, 0);
 				Func<float, float> deg = a => (a * 180 / MathF.PI % 360 + 360.0005f) % 360;
-				return new Vector3(deg(MathF.Asin(Math.Clamp(-f.y, -1, 1))), deg(MathF.Atan2(f.x, f.z)), deg(MathF.Atan2(r.y, u.y)));
+				float flat = MathF.Sqrt(f.x * f.x + f.z * f.z);
+				// Looking straight up or down, the turn about y takes all of the turn about z.
+				return flat < 1e-4f ? new Vector3(deg(MathF.Atan2(-f.y, flat)), deg(MathF.Atan2(-r.z, r.x)), 0)
+					: new Vector3(deg(MathF.Atan2(-f.y, flat)), deg(MathF.Atan2(f.x, f.z)), deg(MathF.Atan2(r.y, u.y)));
 			}
 		}
 	}
