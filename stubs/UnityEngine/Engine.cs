@@ -101,10 +101,11 @@ namespace UnityEngine
 			Time.time += Step;
 			Each(null);
 			Each("FixedUpdate");
+			foreach (var g in world.Where(g => g.activeInHierarchy && g.rigidbody != null))
+				g.transform.position += g.rigidbody.velocity * Step;
+			Each("Update");
 			foreach (var g in world.Where(g => g.activeInHierarchy))
 			{
-				if (g.rigidbody != null)
-					g.transform.position += g.rigidbody.velocity * Step;
 				var agent = g.GetComponent<NavMeshAgent>();
 				if (agent != null && agent.hasPath && !agent.stopped)
 				{
@@ -114,17 +115,16 @@ namespace UnityEngine
 						g.transform.position += way * (move / way.magnitude);
 				}
 			}
-			Each("Update");
 			foreach (var i in invokes.Where(i => i.time <= Time.time).ToList())
 			{
 				invokes.Remove(i);
-				if (!i.target.destroyed)
+				if (i.target.gameObject.activeInHierarchy)
 					i.target.Call(i.method);
 			}
 			foreach (var r in routines.Where(r => r.time <= Time.time).ToList())
 			{
 				routines.Remove(r);
-				if (!r.target.destroyed)
+				if (r.target.gameObject.activeInHierarchy)
 					Resume(r.target, r.routine);
 			}
 			drawn.Clear();

@@ -41,7 +41,7 @@ namespace UnityEngine
 				return b * length;
 			N.Vector3 axis = N.Vector3.Cross(a, b);
 			if (axis.LengthSquared() < 1e-8f)
-				axis = N.Vector3.Cross(a, MathF.Abs(a.Y) < 0.9f ? N.Vector3.UnitY : N.Vector3.UnitX);
+				axis = MathF.Abs(a.Y) < 0.9f ? N.Vector3.UnitY : N.Vector3.UnitX;
 			return N.Vector3.Transform(a, N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis), maxRadiansDelta)) * length;
 		}
 
