@@ -58,7 +58,7 @@ namespace UnityEngine
 		public static void Load(int level)
 		{
 			Say("load level " + level);
-			foreach (var g in world.Where(g => !kept.Contains(g.transform.parent?.gameObject ?? g)).ToList())
+			foreach (var g in world.Where(g => !kept.Contains(g)).ToList())
 				Remove(g);
 			Application.loadedLevel = level;
 			Levels[level]();

@@ -23,7 +23,7 @@ namespace UnityEngine
 	{
 		public string kind, text;
 		public Rect rect;
-		public override string ToString() => $"{kind} {(kind == "texture" ? text : "\"" + text?.Replace("\n", "\\n") + "\"")} {rect}";
+		public override string ToString() => $"{kind} {(kind == "texture" ? text : "\"" + text?.Replace("\n", "\\n") + "\"")}{(kind == "text" ? "" : " " + rect)}";
 	}
 
 	public static class GUI
@@ -134,7 +134,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum AndroidActivityIndicatorStyle { DontShow = -1, Large = 0 }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public static class Handheld
 	{

@@ -116,13 +116,10 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public string tag => gameObject.tag;
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
 		public AudioSource audio => GetComponent<AudioSource>();
-		public GUITexture guiTexture => gameObject.guiTexture;
-		public GUIText guiText => gameObject.guiText;
 	}
 
 	/// <summary>Position and rotation relative to the parent; children follow it.</summary>
@@ -164,11 +161,7 @@ namespace UnityEngine
 		public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 	}
 
-	public class Behaviour : Component
-	{
-	}
-
-	public class MonoBehaviour : Behaviour
+	public class MonoBehaviour : Component
 	{
 		internal bool awoken, started;
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -200,8 +193,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
-		public void AddForce(Vector3 force) => velocity = velocity + force * (Time.deltaTime / mass);
+		public void AddForce(Vector3 force) => velocity = velocity + force * Time.deltaTime;
 	}
 
 	public class Collider : Component
@@ -220,13 +212,7 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 
-		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true)
-		{
-			if (ignore)
-				ignored.UnionWith(new[] { (a, b), (b, a) });
-			else
-				ignored.ExceptWith(new[] { (a, b), (b, a) });
-		}
+		public static void IgnoreCollision(Collider a, Collider b, bool ignore = true) => ignored.UnionWith(new[] { (a, b), (b, a) });
 
 		/// <summary>The nearest active collider whose box the ray crosses.</summary>
 		public static bool Raycast(Ray ray, out RaycastHit hit)
@@ -265,7 +251,6 @@ namespace UnityEngine
 
 		public Vector3 destination
 		{
-			get => target;
 			set { target = value; hasPath = true; }
 		}
 
