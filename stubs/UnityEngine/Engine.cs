@@ -128,15 +128,18 @@ namespace UnityEngine
 					Resume(r.target, r.routine);
 			}
 			drawn.Clear();
+			GUI.click = Input.clicked ? new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) : null;
+			Each("OnGUI");
+			// GUI textures and texts lie under what OnGUI draws.
+			var under = new List<Drawn>();
 			foreach (var g in world.Where(g => g.activeInHierarchy))
 			{
 				if (g.guiTexture != null && g.guiTexture.pixelInset.width > 0)
-					drawn.Add(new Drawn { kind = "texture", text = g.guiTexture.texture?.name, rect = g.guiTexture.pixelInset });
+					under.Add(new Drawn { kind = "texture", text = g.guiTexture.texture?.name, rect = g.guiTexture.pixelInset });
 				if (!string.IsNullOrEmpty(g.guiText?.text))
-					drawn.Add(new Drawn { kind = "text", text = g.guiText.text });
+					under.Add(new Drawn { kind = "text", text = g.guiText.text });
 			}
-			GUI.click = Input.clicked ? new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y) : null;
-			Each("OnGUI");
+			drawn.InsertRange(0, under);
 			foreach (var d in destroys.Where(d => d.time <= Time.time).ToList())
 			{
 				destroys.Remove(d);
