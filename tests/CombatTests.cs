@@ -140,9 +140,7 @@ public class CombatTests
 	{
 		Play.Level();
 		Engine.Key(KeyCode.Space);
-		while (Play.Find("EnemyShell(Clone)") == null)
-			Engine.Frame();
-		GameObject shell = Play.Find("EnemyShell(Clone)");
+		GameObject shell = Play.EnemyShell();
 		Engine.Hit(shell, Play.Player);
 		Assert.Equal(98, GameControllerScript.maxHealth);
 		Assert.Equal(1, Play.Said("vibrate"));

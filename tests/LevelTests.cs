@@ -135,9 +135,7 @@ public class LevelTests
 		Play.Level();
 		Engine.Key(KeyCode.Space);
 		GameControllerScript.maxHealth = 2;
-		while (Play.Find("EnemyShell(Clone)") == null)
-			Engine.Frame();
-		Engine.Hit(Play.Find("EnemyShell(Clone)"), Play.Player);
+		Engine.Hit(Play.EnemyShell(), Play.Player);
 		Assert.True(EnemyBulletCollision.isPlayerDestroyed);
 		Assert.Null(Play.Find("Player Tank"));
 		Assert.True(Play.Drew("label", "任务失败 "));

@@ -44,6 +44,14 @@ static class Play
 
 	public static void Shoot(string target) => Engine.Hit(Fire(), Find(target));
 
+	/// <summary>Runs frames until an enemy tank has fired; its shell.</summary>
+	public static GameObject EnemyShell()
+	{
+		while (Find("EnemyShell(Clone)") == null)
+			Engine.Frame();
+		return Find("EnemyShell(Clone)");
+	}
+
 	public static void Pause() => Engine.Touch(1170, 100);
 
 	public static void Restart()

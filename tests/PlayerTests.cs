@@ -29,9 +29,7 @@ public class PlayerTests
 		Engine.Frame();
 		Assert.Equal(426 / 1.23f, Play.Drawn("healthFG").rect.width, 2);
 		Assert.Equal(426 / 1.23f, Play.Drawn("fuelFG").rect.width, 2);
-		while (Play.Find("EnemyShell(Clone)") == null)
-			Engine.Frame();
-		Engine.Hit(Play.Find("EnemyShell(Clone)"), Play.Player);
+		Engine.Hit(Play.EnemyShell(), Play.Player);
 		FirstPersonControl.isFuelStart = true;
 		FirstPersonControl.maxFuel = 50;
 		Engine.Frame();
