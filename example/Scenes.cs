@@ -124,7 +124,12 @@ public static class Scenes
 		var turretMove = turret.AddComponent<TurretMove>();
 		turretMove.playerTurret = turret;
 		turretMove.rotateJoystick = turretStick;
-		var cannon = turret.AddComponent<TurretPosition>();
+		foreach (string muzzle in new[] { "TurretParticlePos", "TurrePosition" })
+			Make(muzzle, 0, 1.5f, 3).transform.parent = turret.transform;
+		// The cannon fires from the muzzle, whose z axis is the barrel's.
+		GameObject muzzleObject = GameObject.Find("TurretParticlePos");
+		muzzleObject.AddComponent<AudioSource>();
+		var cannon = muzzleObject.AddComponent<TurretPosition>();
 		cannon.Shot = Sound("cannon shot");
 		cannon.bullet = shell.transform;
 		cannon.tankCannonParticle = Prefab("CannonFlash").transform;
@@ -134,8 +139,6 @@ public static class Scenes
 		rocket.bulletSound = Sound("rocket");
 		rocket.cannonBulletRotation = Quaternion.identity;
 		rocket.tankCannonParticle = cannon.tankCannonParticle;
-		foreach (string muzzle in new[] { "TurretParticlePos", "TurrePosition" })
-			Make(muzzle, 0, 1.5f, 3).transform.parent = turret.transform;
 		var gun = Make("Gun", 0.5f, 2, 0);
 		gun.transform.rotation = turret.transform.rotation;
 		gun.transform.parent = turret.transform;

@@ -14,9 +14,10 @@ public class CombatTests
 		Assert.Equal(1, Play.Count("CannonFlash(Clone)"));
 		Assert.True(Play.Drew("label", "22"));
 
-		// The shell keeps speeding up.
+		// The shell moves along the barrel and keeps speeding up.
 		Rigidbody shell = Play.Find("Shell(Clone)").rigidbody;
 		float speed = shell.velocity.magnitude;
+		Assert.Equal((Play.Find("TurretParticlePos").transform.forward * speed).ToString(), shell.velocity.ToString());
 		Engine.Frame();
 		Assert.True(shell.velocity.magnitude > speed);
 
