@@ -34,6 +34,7 @@ public class MenuTests
 		Engine.Frame();
 		Assert.Equal("True", PlayerPrefs.GetString("Sound Status"));
 		Assert.True(Play.Drew("texture", "soundOff"));
+		Assert.False(Play.Drew("texture", "soundOn"));
 		Engine.Touch(1190, 190);
 		Assert.Equal("False", PlayerPrefs.GetString("Sound Status"));
 	}

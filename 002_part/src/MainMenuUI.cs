@@ -238,8 +238,9 @@ public class MainMenuUI : MonoBehaviour
 				isMainMenu = false;
 			}
 			
-			//---Sound On Icon
-			GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), soundFxOnText);
+			//---Sound On Icon, while the sound is on
+			if(temp!="True")
+				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), soundFxOnText);
 			
 						//---Help Button Clicked
 			GUI.DrawTexture( new Rect(mainButtonX,(float)(mainButtonY + (mainButtonHeight*0.13f)),mainButtonWidth,mainButtonHeight), helpBtn);
