@@ -45,7 +45,10 @@ public class LevelTests
 		Engine.Key(KeyCode.Escape);
 		Engine.Run(0.6f);
 		Assert.Equal(2, Play.Said("ad: interstitial shown"));
+		Engine.Touch(640, 360);
+		Assert.False(GameControllerScript.isPause);
 
+		Play.Pause();
 		Engine.Touch(640, 200);
 		Engine.Frame();
 		Assert.Equal(2, Play.Said("load level 1"));

@@ -346,6 +346,9 @@ public class GameControllerScript : MonoBehaviour {
 		  Application.LoadLevel(0);
 
 		}
+		if(GUI.Button(new Rect(resumeX,resumeY,resumeWidth,resumeHeight),"",skin.customStyles[0])){
+			isPause=false;
+		}
 		
 		
 		
