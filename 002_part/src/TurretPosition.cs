@@ -49,14 +49,14 @@ public class TurretPosition : MonoBehaviour
     {
         timer = 50;
         fireRate = 2;
-        // SW and SH are read once here and used for all fire button layout.
-        SW = Screen.width;
-        SH = Screen.height;
         istexFire = true;
     }
 
     public virtual void Start()
     {
+        // SW and SH are read once here, not in the constructor, and used for all fire button layout.
+        SW = Screen.width;
+        SH = Screen.height;
         LoadMyResources();
         // Touch positions count from the bottom, so this area at 0.1·SH from the bottom matches
         // the button drawn at 0.7·SH from the top.
