@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -65,9 +66,15 @@ public class CombatTests
 		Assert.Null(Play.Find("Shell(Clone)"));
 		Assert.Equal(0, GameControllerScript.xpPoint);
 
+		// Cannons 3 and 4 each leave a wreck with their own facing.
+		Play.Find("CannonNormal3").transform.rotation = Quaternion.Euler(0, 90, 0);
+		Play.Find("CannonNormal4").transform.rotation = Quaternion.Euler(0, 180, 0);
 		Play.Shoot("CannonNormal3");
+		Play.Shoot("CannonNormal4");
 		Assert.Null(Play.Find("CannonNormal3"));
-		Assert.Equal(1, GameControllerScript.cannonGunDestroyedCount);
+		Assert.Equal(2, GameControllerScript.cannonGunDestroyedCount);
+		Assert.Equal("(0, 90, 0) (0, 180, 0)", string.Join(" ", Object.FindObjectsOfType(typeof(Transform)).Cast<Transform>()
+			.Where(t => t.gameObject.name == "CannonWreck(Clone)").Select(t => t.rotation.eulerAngles)));
 		Play.Shoot("MachineGun");
 		Assert.Equal(Play.Find("MachBox1").transform.position.ToString(), Play.Find("MachineGunWreck(Clone)").transform.position.ToString());
 		Play.Shoot("OilTanker1");
@@ -75,9 +82,9 @@ public class CombatTests
 		Play.Shoot("Enemy2");
 		Assert.Null(Play.Find("Enemy2"));
 		Assert.Equal((1, 1, 1), (GameControllerScript.machineGunDestroyedCount, GameControllerScript.oilTankerDestroyedCount, GameControllerScript.tankDestroyedCount));
-		Assert.Equal(5 + 3 + 3 + 5, GameControllerScript.xpPoint);
+		Assert.Equal(5 + 5 + 3 + 3 + 5, GameControllerScript.xpPoint);
 		Play.Shoot("OilTankerDestroy");
-		Assert.Equal(16, GameControllerScript.xpPoint);
+		Assert.Equal(21, GameControllerScript.xpPoint);
 	}
 
 	[Fact]
