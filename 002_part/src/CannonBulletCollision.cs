@@ -139,7 +139,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 	}
 	if (other.gameObject.tag == "Camp")
 	{
-		AudioSource.PlayClipAtPoint(explosionSound, transform.position);
+		PlayExplosionSound();
 		exp = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
 		
 		
@@ -151,7 +151,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 		PlayExplosionSound();
 		exp = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
 		
-		Destroy(exp.gameObject);
+		Destroy(exp.gameObject, timeOut);
 		Destroy(gameObject);
 	}
 	if (other.gameObject.tag == "SignalStop")
@@ -862,7 +862,7 @@ public virtual void  OnCollisionEnter( Collision other  )
 	// A tanker that has already become wreckage still absorbs shells and shows a small explosion,
 	// with no score.
 	if (other.gameObject.tag == "OilTankerDestroy")
-	{AudioSource.PlayClipAtPoint(explosionSound, transform.position);
+	{PlayExplosionSound();
 		
 		exp = (Transform)Instantiate(smallExplosion, transform.position, transform.rotation);
 		

@@ -81,9 +81,9 @@ public class Drone : MonoBehaviour {
             if (hit.collider != null && (hit.collider.gameObject.tag == "CannonNormal1" || hit.collider.gameObject.tag == "CannonNormal2" || hit.collider.gameObject.tag == "CannonNormal3" || hit.collider.gameObject.tag == "CannonNormal4" || hit.collider.gameObject.tag == "RocketLanucher" || hit.collider.gameObject.tag == "MachineGun" || hit.collider.gameObject.tag == "MachineGun2" || hit.collider.gameObject.tag == "MachineGun3" || hit.collider.gameObject.tag == "MachineGun4" || hit.collider.gameObject.tag == "MachineGun5" || hit.collider.gameObject.tag == "MachineGun6" || hit.collider.gameObject.tag == "MachineGun7" || hit.collider.gameObject.tag == "MachineGun8" || hit.collider.gameObject.tag == "OilTanker1" || hit.collider.gameObject.tag == "OilTanker2" || hit.collider.gameObject.tag == "OilTanker3" || hit.collider.gameObject.tag == "OilTanker4" || hit.collider.gameObject.tag == "OilTanker5" || hit.collider.gameObject.tag == "OilTanker6" || hit.collider.gameObject.tag == "OilTanker7" || hit.collider.gameObject.tag == "OilTanker8" || hit.collider.gameObject.tag == "OilTanker9" || hit.collider.gameObject.tag == "OilTanker10" || hit.collider.gameObject.tag == "OilTanker11" || hit.collider.gameObject.tag == "OilTanker12" || hit.collider.gameObject.tag == "Enemy1" || hit.collider.gameObject.tag == "Enemy2" || hit.collider.gameObject.tag == "Enemy3" || hit.collider.gameObject.tag == "Enemy4" || hit.collider.gameObject.tag == "Enemy5" || hit.collider.gameObject.tag == "Enemy6" || hit.collider.gameObject.tag == "Enemy7" || hit.collider.gameObject.tag == "Enemy8" || hit.collider.gameObject.tag == "Enemy9" || hit.collider.gameObject.tag == "Enemy10" || hit.collider.gameObject.tag == "Enemy11" || hit.collider.gameObject.tag == "Enemy12"))
             {
                 isTime = true;
-                // This blast is never destroyed here, unlike the one in the miss branch, which
-                // goes after 2 seconds.
+                // This blast goes after 2 seconds, as the one in the miss branch does.
                 GameObject g = Instantiate(droneExplosion, hitPosition, transform.rotation) as GameObject;
+                Destroy(g, 2);
                 hit.transform.gameObject.SetActive(false);
             }
             else

@@ -71,8 +71,8 @@ public class EnemyScript : MonoBehaviour
 				
 				bulletClone.transform.LookAt (navTarget.transform);
 				
-				// Pushes along the tank's forward, not the LookAt direction set on the shell.
-				bulletClone.rigidbody.AddForce (this.transform.forward * 25000);
+				// Pushes along the LookAt direction set on the shell, toward the player.
+				bulletClone.rigidbody.AddForce (bulletClone.transform.forward * 25000);
 				// Shells live half a second, which limits their range.
 				Destroy (bulletClone.gameObject, 0.5f);
 				nextFire = Time.time + fireRate;

@@ -82,7 +82,6 @@ public class GunScript : MonoBehaviour
                     // An empty button laid over the drawn texture catches the tap.
                     if (GUI.Button(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight), string.Empty, guiskin.customStyles[0]))
                     {
-                        GUI.Label(new Rect(80, 100, 200, 100), "Point any where to drop bomb");
                         // A tap while paused changes nothing and leaves droneCount at zero, so the
                         // drone stays available.
                         if (!GameControllerScript.isPause)
@@ -99,6 +98,9 @@ public class GunScript : MonoBehaviour
                     }
                 }
             }
+            // The hint stays up while the drone waits for its target.
+            if (isDroneActive)
+                GUI.Label(new Rect(80, 100, 200, 100), "Point any where to drop bomb");
         }
     }
 
