@@ -202,6 +202,17 @@ public class CombatTests
 		Assert.False(Play.Find("Drone").activeInHierarchy);
 		Assert.True(Play.Find("Main Camera").activeInHierarchy);
 		Assert.False(Play.Drew("texture", "drone"));
+
+		// Leaving for the menu in the drone view: the next level has its drone button.
+		Play.Restart();
+		Engine.Key(KeyCode.Space);
+		Engine.Touch(1200, 400);
+		Engine.Touch(1200, 100);
+		Engine.Touch(640, 280);
+		Engine.Touch(560, 400);
+		Engine.Touch(630, 550);
+		Engine.Run(0.1f);
+		Assert.True(Play.Drew("texture", "drone"));
 	}
 
 	[Fact]

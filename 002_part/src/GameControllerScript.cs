@@ -591,8 +591,8 @@ public class GameControllerScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Resets the cross-scene statics, including those held by FirstPersonControl and
-	/// EnemyBulletCollision. Anything not listed here keeps its value into the next level.
+	/// Resets the cross-scene statics, including those held by FirstPersonControl,
+	/// EnemyBulletCollision and GunScript. Anything not listed here keeps its value into the next level.
 	/// </summary>
 	public void RefershAllGame(){
 		
@@ -602,6 +602,7 @@ public class GameControllerScript : MonoBehaviour {
 		FirstPersonControl.maxFuel=100;
 		cannonRocket=25;
 		EnemyBulletCollision.isPlayerDestroyed=false;
+		GunScript.isDroneView=false;
 		xpPoint=0;
 		oilTankerDestroyedCount=0;
 		cannonGunDestroyedCount=0;
