@@ -39,7 +39,10 @@ public class TurretScript : MonoBehaviour
 			{
 				FireRocket();
 				audio.clip = bulletSound;
-				audio.Play();
+				string soundStatus = PlayerPrefs.GetString("Sound Status");
+				// As for the cannon, the sound plays only for a stored "False" or an empty status.
+				if (soundStatus == "False" || soundStatus == string.Empty)
+					audio.Play();
 				nextFireTime += (float)fireRate;
 			}
 		}
