@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// One left-click per activation: the click picks a point with a camera ray, and a later frame
@@ -46,7 +45,7 @@ public class Drone : MonoBehaviour {
                         if (Physics.Raycast(ray, out hit))
                         {
                             hitPosition = hit.point;
-                            print(RuntimeServices.op_Addition("hit: ", hit.collider.gameObject.tag));
+                            print("hit: " + hit.collider.gameObject.tag);
                         }
                     }
                 }

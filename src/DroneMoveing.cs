@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class DroneMoveing : MonoBehaviour {

@@ -1,4 +1,3 @@
-using Boo.Lang;
 using UnityEngine;
 
 [System.Serializable]
@@ -46,7 +45,7 @@ public class TurretScript : MonoBehaviour
 				nextFireTime += (float)fireRate;
 			}
 		}
-		GUI.Label(new Rect((float)(Screen.width - 300), (float)(Screen.height / 11), (float)200, (float)100), Boo.Lang.Runtime.RuntimeServices.op_Addition("Rocket :", GameControllerScript.cannonRocket.ToString()), rocketFont);
+		GUI.Label(new Rect((float)(Screen.width - 300), (float)(Screen.height / 11), (float)200, (float)100), "Rocket :" + GameControllerScript.cannonRocket.ToString(), rocketFont);
 	}
 
 	public virtual void FireRocket()
