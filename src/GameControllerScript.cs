@@ -118,13 +118,13 @@ public class GameControllerScript : MonoBehaviour {
 	private bool isAdsFirePause=true;
 	
 	public GameObject adsgm;
-	public void qw(){
-		adsgm.BroadcastMessage("awe",0.1f);
+	public void HideAdsBanner(){
+		adsgm.BroadcastMessage("HideBanner",0.1f);
 	}
 	
 	// Use this for initialization
 	public void  Start () {
-		Invoke("qw",0.1f);
+		Invoke("HideAdsBanner",0.1f);
 		LoadMyResources();
 		// Pause button is a square one twelfth of the screen width, inset half its size from the
 		// top-right corner. At 1280x720 it is 106 wide at x=1121, y=53.
@@ -242,8 +242,8 @@ public class GameControllerScript : MonoBehaviour {
 		
 		
 	}
-	public void qwe(){
-		adsgm.BroadcastMessage("ApplyDamagetwo",0.1f);
+	public void ShowAdsPlaque(){
+		adsgm.BroadcastMessage("ShowPlaque",0.1f);
 	}
 	// Update is called once per frame
 	public void  Update () {
@@ -252,7 +252,7 @@ public class GameControllerScript : MonoBehaviour {
 	print("Game Pause ");
 	 if(!isPause){
 		    
-		    Invoke ("qwe", 0.5f);
+		    Invoke ("ShowAdsPlaque", 0.5f);
 	 }
 		isPause=!isPause;
 	}	
@@ -310,7 +310,7 @@ public class GameControllerScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(btnpauseX,btnpauseY,btnpauseWidth,btnpauseHeight),pauseBtn);
 		if(GUI.Button(new Rect(btnpauseX,btnpauseY,btnpauseWidth,btnpauseHeight),"",skin.customStyles[0])){
 			print("Game Payuse ");
-				  adsgm.BroadcastMessage("ApplyDamagetwo",0.1f);
+				  adsgm.BroadcastMessage("ShowPlaque",0.1f);
 		isPause=true;
 			print("pausAdd");
 			}
@@ -399,7 +399,7 @@ public class GameControllerScript : MonoBehaviour {
 			
 		
 		
-		adsgm.BroadcastMessage("ApplyDamagetwo",0.1f);
+		adsgm.BroadcastMessage("ShowPlaque",0.1f);
 		GetPreferencesData();	
 				
 			}
@@ -459,7 +459,7 @@ public class GameControllerScript : MonoBehaviour {
 			if(isGameOver){
 			
 		
-		adsgm.BroadcastMessage("ApplyDamagetwo",0.1f);
+		adsgm.BroadcastMessage("ShowPlaque",0.1f);
 		GetPreferencesData();
 		
 				
@@ -514,7 +514,7 @@ public class GameControllerScript : MonoBehaviour {
 			
 		
 		
-		adsgm.BroadcastMessage("ApplyDamagetwo",0.1f);
+		adsgm.BroadcastMessage("ShowPlaque",0.1f);
 		GetPreferencesData();
 				
 		}

@@ -7,14 +7,14 @@ public partial class testuing : MonoBehaviour {
 	void Start () {
 		// obj1 must already reference an object carrying BaiduAdsScript before Start runs.
 		obj1 = obj1.GetComponent<BaiduAdsScript>();
-		Invoke("awe",2f);
+		Invoke("ShowBanner",2f);
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	void  awe (){
+	void  ShowBanner (){
 		obj1.OnShowBannerButtonClick();
 	}
 }

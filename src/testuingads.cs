@@ -7,15 +7,15 @@ public partial class testuingads : MonoBehaviour {
 	void Start () {
 		// Needs an active object named ads; Find returns null otherwise.
 		obj1 = GameObject.Find("ads").GetComponent<BaiduAdsScript>();
-		// Invoke finds awe by name; renaming it breaks silently.
-		Invoke("awe", 0.2f  );
+		// Invoke finds HideBanner by name; renaming it breaks silently.
+		Invoke("HideBanner", 0.2f  );
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
 	}
-	void  awe (){
+	void  HideBanner (){
 		obj1.OnHideBannerButtonClick();
 	}
 
@@ -25,7 +25,7 @@ public partial class testuingads : MonoBehaviour {
 	} 
 
 
-	void ApplyDamagetwo()
+	void ShowPlaque()
 	{
 
 
