@@ -199,13 +199,13 @@ public virtual void  OnCollisionEnter( Collision other  )
 		PlayExplosionSound();
 		// Wreckage and explosion points are fixed world coordinates and do not come from the
 		// struck object. Moving the cannon in the scene needs these values updated too.
-		Vector3 rope_pos = new Vector3(-46.90132f, 0.04936005f, 17.06896f) ;
+		Vector3 wreck_pos = new Vector3(-46.90132f, 0.04936005f, 17.06896f) ;
 		// The rotation is read from the inspector reference rather than from other.gameObject, so
 		// the wreck keeps the cannon's facing even though the hit object is destroyed.
 		Quaternion angle1=normalCannon1.transform.rotation;
 		Destroy(other.gameObject);
 		
-		Instantiate(cannonlDestroy, rope_pos, angle1);
+		Instantiate(cannonlDestroy, wreck_pos, angle1);
 		
 		Vector3 exp_pos = new Vector3(-43.48731f, 0.3832154f, 16.80618f);
 		exp = (Transform)	Instantiate(dieEffectsPrefab, exp_pos, angle1);
@@ -223,12 +223,12 @@ public virtual void  OnCollisionEnter( Collision other  )
 		GameControllerScript.cannonGunDestroyedCount++;
 		PlayExplosionSound();
 		Destroy(other.gameObject);
-		Vector3 rope_pos = new Vector3(-58.16806f, 0.5442224f, 16.52584f) ;
+		Vector3 wreck_pos = new Vector3(-58.16806f, 0.5442224f, 16.52584f) ;
 		Quaternion angle2 = normalCannon2.transform.rotation;
 		
 		
 		
-		Instantiate(cannonlDestroy, rope_pos, angle2);
+		Instantiate(cannonlDestroy, wreck_pos, angle2);
 		
 		Vector3 exp_pos = new Vector3(-51.64289f, 0.4538836f, 16.80618f);
 		exp = (Transform)Instantiate(dieEffectsPrefab, exp_pos, angle2);
@@ -246,13 +246,13 @@ public virtual void  OnCollisionEnter( Collision other  )
 		GameControllerScript.cannonGunDestroyedCount++;
 		PlayExplosionSound();
 		
-		Vector3 rope_pos = new Vector3(-47.34832f, 0.2306252f, 35.65545f);
+		Vector3 wreck_pos = new Vector3(-47.34832f, 0.2306252f, 35.65545f);
 		Quaternion angle3 = normalCannon3.transform.rotation;
 		Destroy(other.gameObject);
 		
 		
 		
-		Instantiate(cannonlDestroy, rope_pos, angle3);
+		Instantiate(cannonlDestroy, wreck_pos, angle3);
 		
 		Vector3 exp_pos = new Vector3(-46.76529f, -0.3317585f, 36.40991f);
 		exp = (Transform)Instantiate(dieEffectsPrefab, exp_pos, angle3);
@@ -268,13 +268,13 @@ public virtual void  OnCollisionEnter( Collision other  )
 		PlayExplosionSound();
 		
 		// Only z follows the live cannon. With the cannon at z = 40, the wreck spawns at z = 33.
-		Vector3 rope_pos = new Vector3(-58.42314f, 0.2361928f, normalCannon4.transform.position.z-7);
+		Vector3 wreck_pos = new Vector3(-58.42314f, 0.2361928f, normalCannon4.transform.position.z-7);
 		Quaternion angle4 = normalCannon4.transform.rotation;
 		Destroy(other.gameObject);
 		
 		
 		
-		Instantiate(cannonlDestroy, rope_pos, angle4);
+		Instantiate(cannonlDestroy, wreck_pos, angle4);
 		
 		Vector3 exp_pos = new Vector3(-57.86148f, -0.3340163f, 36.46279f);
 		exp = (Transform)Instantiate(dieEffectsPrefab, exp_pos, angle4);
@@ -909,11 +909,11 @@ public virtual void  OnCollisionEnter( Collision other  )
 	/// </summary>
 	public virtual void  PlayExplosionSound()
 	{
-		string a;
+		string soundStatus;
 		// This reads the stored sound preference on every explosion. Sound plays when the value is
 		// "False" or empty; any other stored value mutes it.
-		a = PlayerPrefs.GetString("Sound Status");
-		if (a == "False" || a == string.Empty)
+		soundStatus = PlayerPrefs.GetString("Sound Status");
+		if (soundStatus == "False" || soundStatus == string.Empty)
 			AudioSource.PlayClipAtPoint(explosionSound, transform.position);
 	}
 

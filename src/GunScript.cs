@@ -44,23 +44,23 @@ public class GunScript : MonoBehaviour
     [NonSerialized]
     public static bool isDroneButtonActive;
 
-    int btnpauseX;
+    int btnDroneX;
 
-    int btnpauseY;
+    int btnDroneY;
 
-    int btnpauseWidth;
+    int btnDroneWidth;
 
-    int btnpauseHeight;
+    int btnDroneHeight;
 
     public virtual void Start()
     {
         isMachineFire = false;
         // A square one twelfth of screen width, inset a quarter of its width from the right edge.
         // At 960 wide: 80 pixels, x = 860.
-        btnpauseWidth = Screen.width / 12;
-        btnpauseHeight = btnpauseWidth;
-        btnpauseX = Screen.width - btnpauseWidth - (btnpauseWidth / 4);
-        btnpauseY = Screen.height / 2 - btnpauseHeight / 18;
+        btnDroneWidth = Screen.width / 12;
+        btnDroneHeight = btnDroneWidth;
+        btnDroneX = Screen.width - btnDroneWidth - (btnDroneWidth / 4);
+        btnDroneY = Screen.height / 2 - btnDroneHeight / 18;
     }
 
     public virtual void Update()
@@ -78,9 +78,9 @@ public class GunScript : MonoBehaviour
             {
                 if (!isDroneView)
                 {
-                    GUI.DrawTexture(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight), droneBtn);
+                    GUI.DrawTexture(new Rect(btnDroneX, btnDroneY, btnDroneWidth, btnDroneHeight), droneBtn);
                     // An empty button laid over the drawn texture catches the tap.
-                    if (GUI.Button(new Rect(btnpauseX, btnpauseY, btnpauseWidth, btnpauseHeight), string.Empty, guiskin.customStyles[0]))
+                    if (GUI.Button(new Rect(btnDroneX, btnDroneY, btnDroneWidth, btnDroneHeight), string.Empty, guiskin.customStyles[0]))
                     {
                         // A tap while paused changes nothing and leaves droneCount at zero, so the
                         // drone stays available.

@@ -319,9 +319,9 @@ public class MainMenuUI : MonoBehaviour
 			// least five textures or this throws.
 			GUI.DrawTexture( new Rect(helpImageX,helpImageY,helpImageWidth,helpImageHeight),leve1s[i] );
 			
-			int i1=PlayerPrefs.GetInt("LevelSel");
+			int levelSel=PlayerPrefs.GetInt("LevelSel");
 			//---Check For Live Rescue & Emergency Lock---// 
-			if(i==1 && i1!=2)
+			if(i==1 && levelSel!=2)
 			{
 				GUI.DrawTexture(new Rect(startButtonX+(startButtonHeight/2),arrowButtonY + (startButtonHeight/0.7f),startButtonWidth/2,startButtonHeight*1.4f), lockText);
 			}
@@ -344,7 +344,7 @@ public class MainMenuUI : MonoBehaviour
 						 // level i+1: mission 0 loads level 1, mission 1 loads level 2.
 						 Application.LoadLevel(i+1);
 					}
-					else if(i==1 && i1==2)
+					else if(i==1 && levelSel==2)
 					{
 						StartCoroutine(Load());
 						 Application.LoadLevel(i+1);

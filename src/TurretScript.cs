@@ -54,9 +54,9 @@ public class TurretScript : MonoBehaviour
 		if (GameControllerScript.cannonRocket != 0)
 		{
 			GameControllerScript.cannonRocket--;
-			Rigidbody rigidbody = (Rigidbody)Instantiate(bullet, GameObject.Find("TurrePosition").transform.position, cannonBulletRotation);
-			rigidbody.rigidbody.AddForce(transform.right * -15000);
-			Destroy(rigidbody.gameObject, 0.5f);
+			Rigidbody bulletClone = (Rigidbody)Instantiate(bullet, GameObject.Find("TurrePosition").transform.position, cannonBulletRotation);
+			bulletClone.rigidbody.AddForce(transform.right * -15000);
+			Destroy(bulletClone.gameObject, 0.5f);
 			Vector3 position = GameObject.Find("TurretParticlePos").transform.position;
 			Quaternion rotation = GameObject.Find("TurretParticlePos").transform.rotation;
 			Transform particle = (Transform)Instantiate(tankCannonParticle, position, rotation);
