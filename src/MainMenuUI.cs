@@ -68,7 +68,7 @@ public class MainMenuUI : MonoBehaviour
     /// Gathers every AudioSource present when this object wakes; sources created later are not in
     /// the array.
     /// </summary>
-    public virtual void Awake() => allAudioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+    public virtual void Awake() => allAudioSources = (AudioSource[])FindObjectsOfType(typeof(AudioSource));
 
 
     public virtual void abc()
@@ -109,10 +109,10 @@ public class MainMenuUI : MonoBehaviour
 		mainDialogY = (Screen.height  - mainDialogheight);
 		
 		mainButtonWidth = (int)(mainDialogWidth / 2.5f);
-		mainButtonHeight = (int)(mainButtonWidth / 2);
+		mainButtonHeight = mainButtonWidth / 2;
 		// Dividing by 1.7 instead of 2 shifts the button slightly right of center.
 		mainButtonX = (int)(mainDialogX + mainDialogWidth/2 - mainButtonWidth/1.7f);
-		mainButtonY = (int)(mainDialogY + mainButtonHeight/2);
+		mainButtonY = mainDialogY + mainButtonHeight/2;
 		
 		//----Help Image---//
 		helpImageWidth = (int)(Screen.width/1.3f);
@@ -125,9 +125,9 @@ public class MainMenuUI : MonoBehaviour
 	
 		
 		//---Start Button Width Height & X Y---//
-		startButtonWidth = (int)(helpImageWidth/4);
-		startButtonHeight = (int)(helpImageHeight/7);
-		startButtonX = (int)(helpImageX+helpImageWidth/2-startButtonWidth/2);
+		startButtonWidth = helpImageWidth/4;
+		startButtonHeight = helpImageHeight/7;
+		startButtonX = helpImageX+helpImageWidth/2-startButtonWidth/2;
 		// Start sits inside the bottom of the help frame, lifted by a fifth of its own height.
 		startButtonY =(int)( (helpImageY+helpImageHeight) - startButtonHeight*1.2f);
 		
@@ -135,7 +135,7 @@ public class MainMenuUI : MonoBehaviour
 		arrowButtonWidth = (int)(startButtonWidth/1.6f);
 		arrowButtonHeight = (int)(helpImageHeight/1.5f);
 		arrowButtonX = 0;
-		arrowButtonY = (int)(helpImageY+helpImageHeight/2-arrowButtonHeight/2);
+		arrowButtonY = helpImageY+helpImageHeight/2-arrowButtonHeight/2;
 		
 
 		
@@ -184,12 +184,12 @@ public class MainMenuUI : MonoBehaviour
 			// will take, not the current state. A missing key reads as an empty string and falls
 			// to the else branch.
 			if(temp=="True")
-				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.03f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), musicOffText);
+				GUI.DrawTexture( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.03f,Screen.height*0.12f,Screen.height*0.12f), musicOffText);
 			else
-				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.03f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), musicOnText);
+				GUI.DrawTexture( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.03f,Screen.height*0.12f,Screen.height*0.12f), musicOnText);
 				
 			//---Music Button Clicked
-			if(GUI.Button( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.03f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), string.Empty, mySkin.customStyles[0] ))
+			if(GUI.Button( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.03f,Screen.height*0.12f,Screen.height*0.12f), string.Empty, mySkin.customStyles[0] ))
 			{
 				print ("musicStatus"+ temp);
 				// temp was read before the click, so this flips the stored value; musicOff is
@@ -212,11 +212,11 @@ public class MainMenuUI : MonoBehaviour
 			
 			
 			if(temp=="True")
-				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), soundFxOffText);
+				GUI.DrawTexture( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.21f,Screen.height*0.12f,Screen.height*0.12f), soundFxOffText);
 			else
-				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), soundFxOnText);
+				GUI.DrawTexture( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.21f,Screen.height*0.12f,Screen.height*0.12f), soundFxOnText);
 			
-			if(GUI.Button( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), string.Empty, mySkin.customStyles[0] ))
+			if(GUI.Button( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.21f,Screen.height*0.12f,Screen.height*0.12f), string.Empty, mySkin.customStyles[0] ))
 			{	
 				if(temp=="True")
 					PlayerPrefs.SetString("Sound Status","False");
@@ -230,8 +230,8 @@ public class MainMenuUI : MonoBehaviour
 		
 			
 			//---Mission Button Clicked
-			GUI.DrawTexture( new Rect(mainButtonX,(float)(mainButtonY - (mainButtonHeight*0.7f)),mainButtonWidth,mainButtonHeight), missionBtn);
-			if(GUI.Button( new Rect(mainButtonX,(float)(mainButtonY - (mainButtonHeight*0.3f)),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
+			GUI.DrawTexture( new Rect(mainButtonX,mainButtonY - (mainButtonHeight*0.7f),mainButtonWidth,mainButtonHeight), missionBtn);
+			if(GUI.Button( new Rect(mainButtonX,mainButtonY - (mainButtonHeight*0.3f),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
 			{
 				
 				isMissionSelection = true;
@@ -240,11 +240,11 @@ public class MainMenuUI : MonoBehaviour
 			
 			//---Sound On Icon, while the sound is on
 			if(temp!="True")
-				GUI.DrawTexture( new Rect((float)(Screen.width - (Screen.width * 0.1f)),(float)(Screen.height * 0.21f),(float)(Screen.height*0.12f),(float)(Screen.height*0.12f)), soundFxOnText);
+				GUI.DrawTexture( new Rect(Screen.width - (Screen.width * 0.1f),Screen.height * 0.21f,Screen.height*0.12f,Screen.height*0.12f), soundFxOnText);
 			
 						//---Help Button Clicked
-			GUI.DrawTexture( new Rect(mainButtonX,(float)(mainButtonY + (mainButtonHeight*0.13f)),mainButtonWidth,mainButtonHeight), helpBtn);
-			if(GUI.Button( new Rect(mainButtonX,(float)(mainButtonY + (mainButtonHeight*0.15f)),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
+			GUI.DrawTexture( new Rect(mainButtonX,mainButtonY + (mainButtonHeight*0.13f),mainButtonWidth,mainButtonHeight), helpBtn);
+			if(GUI.Button( new Rect(mainButtonX,mainButtonY + (mainButtonHeight*0.15f),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
 			{
 
 				isMainMenuHelp = true;
@@ -264,8 +264,8 @@ public class MainMenuUI : MonoBehaviour
 			GUI.DrawTexture( new Rect(helpImageX+(Screen.width/15),helpImageY,helpImageWidth,helpImageHeight), helpText);
 			
 			//---OK Button Clicked---//
-			GUI.DrawTexture( new Rect(mainButtonX,(float)(mainButtonY + (mainButtonHeight * 0.8f) + (1* 0)),mainButtonWidth,mainButtonHeight), okBtn);
-			if(GUI.Button( new Rect(mainButtonX,(float)(mainButtonY + (mainButtonHeight * 0.8f) + (1* 0)),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
+			GUI.DrawTexture( new Rect(mainButtonX,mainButtonY + (mainButtonHeight * 0.8f) + (1* 0),mainButtonWidth,mainButtonHeight), okBtn);
+			if(GUI.Button( new Rect(mainButtonX,mainButtonY + (mainButtonHeight * 0.8f) + (1* 0),mainButtonWidth,mainButtonHeight), string.Empty, mySkin.customStyles[0] ))
 			{
 				
 				isMainMenuHelp = false;

@@ -24,11 +24,11 @@ public class TurretScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		if (GUI.Button(new Rect((float)(Screen.width - 180), (float)(Screen.height / 2 + 240), (float)60, (float)60), "Rocket"))
+		if (GUI.Button(new Rect(Screen.width - 180, Screen.height / 2 + 240, 60, 60), "Rocket"))
 		{
 			// When the schedule is more than fireRate seconds behind, it restarts just before now,
 			// so a press fires once rather than in a catch-up burst.
-			if (!(Time.time - (float)fireRate <= nextFireTime))
+			if (!(Time.time - fireRate <= nextFireTime))
 			{
 				nextFireTime = Time.time - Time.deltaTime;
 			}
@@ -42,10 +42,10 @@ public class TurretScript : MonoBehaviour
 				// As for the cannon, the sound plays only for a stored "False" or an empty status.
 				if (soundStatus == "False" || soundStatus == string.Empty)
 					audio.Play();
-				nextFireTime += (float)fireRate;
+				nextFireTime += fireRate;
 			}
 		}
-		GUI.Label(new Rect((float)(Screen.width - 300), (float)(Screen.height / 11), (float)200, (float)100), "Rocket :" + GameControllerScript.cannonRocket.ToString(), rocketFont);
+		GUI.Label(new Rect(Screen.width - 300, Screen.height / 11, 200, 100), "Rocket :" + GameControllerScript.cannonRocket.ToString(), rocketFont);
 	}
 
 	public virtual void FireRocket()
