@@ -58,7 +58,6 @@ public class FuelBarScript : MonoBehaviour
 
         if (GameControllerScript.isHelpScreenEnabled == false)
         {
-            int Border = 15;
             // Both bars are hidden while the drone is active.
             if (!GunScript.isDroneActive)
             {

@@ -207,26 +207,22 @@ public class GameControllerScript : MonoBehaviour {
 		if(isShow==0){
 				// Stretches the help texture to the full screen. Each axis is read, changed and
 				// written back because pixelInset is a struct copy.
-				int width=Screen.width;
 				Rect old=GameObject.Find("HelpScreenText").guiTexture.pixelInset;
-				old.width=width;
+				old.width=Screen.width;
 				GameObject.Find("HelpScreenText").guiTexture.pixelInset=old;
-				int height=Screen.height;
 				Rect oldone=GameObject.Find("HelpScreenText").guiTexture.pixelInset;
-				oldone.height=height;
+				oldone.height=Screen.height;
 				GameObject.Find("HelpScreenText").guiTexture.pixelInset=oldone;
 				
 				PlayerPrefs.SetInt("Help Show",1);
 			}
 			else if(isShow==1){
 				
-				int width=Screen.width;
 				Rect old=GameObject.Find("HelpScreenText").guiTexture.pixelInset;
-				old.width=width;
+				old.width=Screen.width;
 				GameObject.Find("HelpScreenText").guiTexture.pixelInset=old;
-				int height=Screen.height;
 				Rect oldone=GameObject.Find("HelpScreenText").guiTexture.pixelInset;
-				oldone.height=height;
+				oldone.height=Screen.height;
 				GameObject.Find("HelpScreenText").guiTexture.pixelInset=oldone;
 
 				

@@ -70,7 +70,6 @@ public class GunScript : MonoBehaviour
     }
     public virtual void OnGUI()
     {
-        GUISkin guiskin = guiSkin;
         if (!GameControllerScript.isHelpScreenEnabled)
         {
             // droneCount only ever increases, so this component calls in the drone once.
@@ -80,7 +79,7 @@ public class GunScript : MonoBehaviour
                 {
                     GUI.DrawTexture(new Rect(btnDroneX, btnDroneY, btnDroneWidth, btnDroneHeight), droneBtn);
                     // An empty button laid over the drawn texture catches the tap.
-                    if (GUI.Button(new Rect(btnDroneX, btnDroneY, btnDroneWidth, btnDroneHeight), string.Empty, guiskin.customStyles[0]))
+                    if (GUI.Button(new Rect(btnDroneX, btnDroneY, btnDroneWidth, btnDroneHeight), string.Empty, guiSkin.customStyles[0]))
                     {
                         // A tap while paused changes nothing and leaves droneCount at zero, so the
                         // drone stays available.

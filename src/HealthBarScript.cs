@@ -52,7 +52,6 @@ public class HealthBarScript : MonoBehaviour
         }
         if (GameControllerScript.isHelpScreenEnabled == false)
         {
-            int Border = 15;
             if (!GunScript.isDroneActive)
             {
                 GUI.DrawTexture(new Rect(btnHealthX + btnHealthX * 2, btnHealthY + btnHealthY * 1.6f, healthbar, btnHealthHeight - btnHealthHeight * 1.6f), clockFG);

@@ -76,9 +76,8 @@ public class TurretPosition : MonoBehaviour
     public virtual void OnGUI()
     {
         // For Cannon fire button.
-        GUISkin guiskin = guiSkin;
         // Ammo text scales with screen height. At 720 high it is 16.
-        guiskin.customStyles[1].fontSize = Screen.height / 45;
+        guiSkin.customStyles[1].fontSize = Screen.height / 45;
 
         for (int i = 0; i < Input.touchCount; i++)
         {
@@ -118,7 +117,7 @@ public class TurretPosition : MonoBehaviour
             GUI.DrawTexture(new Rect(SW - (SH * 0.237f), SH * 0.7f, SH * 0.216f, SH * 0.216f), texFire);
 
         if (GameControllerScript.isHelpScreenEnabled == false)
-            GUI.Label(new Rect(SW - SH * 0.1f, SH * 0.85f, SH * 0.1f, SH * 0.1f), string.Empty + GameControllerScript.cannonRocket.ToString(), guiskin.customStyles[1]);
+            GUI.Label(new Rect(SW - SH * 0.1f, SH * 0.85f, SH * 0.1f, SH * 0.1f), string.Empty + GameControllerScript.cannonRocket.ToString(), guiSkin.customStyles[1]);
     }
     public virtual void FireRocket()
     {
@@ -128,9 +127,7 @@ public class TurretPosition : MonoBehaviour
             GameControllerScript.cannonRocket--;
 
 
-            Transform go = null;
-
-            go = (Transform)Instantiate(bullet, transform.position, transform.rotation);
+            Instantiate(bullet, transform.position, transform.rotation);
 
 
             // Needs a scene object named "TurretParticlePos". The muzzle effect is removed after
