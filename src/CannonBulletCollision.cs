@@ -531,11 +531,11 @@ public virtual void  OnCollisionEnter( Collision other  )
 		{
 			oilTankerDestroyCount2=0;
 			GameControllerScript.oilTankerDestroyedCount++;
-			Vector3  OT1 =new Vector3(31.61447f, -2.003779f, 66.17589f) ;
+			Vector3  OT2 =new Vector3(31.61447f, -2.003779f, 66.17589f) ;
 			PlayExplosionSound();
 			Destroy(other.gameObject);
 			
-			exp3 = (Transform)Instantiate(dieEffectsPrefab, OT1, Quaternion.Euler(0, 0, 0));
+			exp3 = (Transform)Instantiate(dieEffectsPrefab, OT2, Quaternion.Euler(0, 0, 0));
 			
 			
 			Destroy(exp3.gameObject, timeOut);
